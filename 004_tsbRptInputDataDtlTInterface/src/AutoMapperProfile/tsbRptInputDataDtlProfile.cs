@@ -5,14 +5,23 @@ using tsbRptInputDataDtlT.Domain.DTOs;
 
 namespace tsbRptInputDataDtlT.Interface.AutoMapperProfile
 {
+    /// <summary>
+    /// tsbRptInputDataDtl 数据实体转换设置类。
+    /// </summary>
     public class tsbRptInputDataDtlProfile : Profile
     {
-        protected override void Configure()
+        /// <summary>
+        /// Both directions must be registered separately because AutoMapper maps one
+        /// source-to-destination pair per CreateMap; omitting either breaks that conversion at
+        /// runtime.
+        /// </summary>
+        public tsbRptInputDataDtlProfile()
         {
-            // Both directions are registered, so a detail record maps to its transfer object and
-            // back. Each direction needs its own map.
-            Mapper.CreateMap<tsbRptInputDataDtl, tsbRptInputDataDtlDTO>();
-            Mapper.CreateMap<tsbRptInputDataDtlDTO, tsbRptInputDataDtl>();
+            // 将tsbRptInputDataDtl转换为tsbRptInputDataDtlDTO
+            CreateMap<tsbRptInputDataDtl, tsbRptInputDataDtlDTO>();
+
+            // 将tsbRptInputDataDtlDTO转换为tsbRptInputDataDtl
+            CreateMap<tsbRptInputDataDtlDTO, tsbRptInputDataDtl>();
         }
     }
 }

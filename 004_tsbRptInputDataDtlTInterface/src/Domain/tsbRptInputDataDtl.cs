@@ -1,0 +1,13 @@
+namespace tsbRptInputDataDtlT.Domain
+{
+    public class tsbRptInputDataDtl
+    {
+        public int? tsbYear { get; set; }
+        public int? tsbApplyNo { get; set; }
+        public int? tsbApplySeq { get; set; }
+        public int? tsbDecideNo { get; set; }
+        public int? tsbDecideSeq { get; set; }
+        public string tsbShareOrgName { get; set; }
+        public int? tsbOtherNum { get; set; }
+    }
+}
