@@ -14,23 +14,18 @@ namespace tsbRptInputDataDtlT.DAT
         public int getSystemNo(int tmpDefault_Year,string tmpConnectionTxt) 
         {
             SqlConnection tmpConn = new SqlConnection(tmpConnectionTxt);
-            SqlTransaction tmpTransaction = null;
             tmpConn.Open();
-            tmpTransaction = tmpConn.BeginTransaction();
+            SqlTransaction tmpTransaction = tmpConn.BeginTransaction();
             try
             {
                 // The counter read and increment go through the caller's connection and
                 // transaction, so the new number stays uncommitted and isolated until Commit. If
                 // the result is not an integer, int.Parse throws.
-                int tmpNextCar = int.Parse(MsDbFun.GetDbTableYearInc("actWay", "acwYear", tmpDefault_Year, "acwNo", 1, false, ref tmpConn,ref tmpTransaction).ToString());
+                int tmpNextNo = int.Parse(MsDbFun.GetDbTableYearInc("actWay", "acwYear", tmpDefault_Year, "acwNo", 1, false, ref tmpConn,ref tmpTransaction).ToString());
 
                 tmpTransaction.Commit();
 
-                return tmpNextCar;
-            }
-            catch (Exception)
-            {
-                throw;
+                return tmpNextNo;
             }
             finally
             {
